@@ -42,15 +42,15 @@ namespace PlumGen
            // in the exponent.
            x+=0.00000000001;
             y+=0.00000000001;
-    // Both sigmas grow with travel time x / u. Note that sz, built from b and beta, divides y,
-    // while sy, built from a and alpha, divides the height terms.
+    // Both sigmas grow with travel time x / u: sy, built from a and alpha, divides y, and sz,
+    // built from b and beta, divides the height terms.
     double sz = dispars[2] * Math.Pow((x / u), dispars[3]);
     double sy = dispars[0] * Math.Pow((x / u), dispars[1]);
     double C1 = Q / (2 * (Math.PI) * u * sz * sy);
-    double C2 = Math.Exp(-1 * (Math.Pow(y, 2) / (2 * Math.Pow(sz, 2))));
-    double C3 = Math.Exp(-1 * (Math.Pow((z - h), 2) / (2 * Math.Pow(sy, 2))));
+    double C2 = Math.Exp(-1 * (Math.Pow(y, 2) / (2 * Math.Pow(sy, 2))));
+    double C3 = Math.Exp(-1 * (Math.Pow((z - h), 2) / (2 * Math.Pow(sz, 2))));
     // This second exponential is the image-source term for reflection at the ground, at z = -h.
-    double C4 = Math.Exp(-1 * (Math.Pow((z + h), 2) / (2 * Math.Pow(sy, 2))));
+    double C4 = Math.Exp(-1 * (Math.Pow((z + h), 2) / (2 * Math.Pow(sz, 2))));
     double C = C1 * C2 * (C3 + C4);
     return C;
         }

@@ -1086,8 +1086,7 @@ namespace PlumGen
 
             int yearst = 1;
             int yeaend = 3;
-            // Both placeholders use index 0, so only yearst appears and yeaend is never printed.
-            this.Text = String.Format("hjh{0:D} uzuizi{0:D}", yearst, yeaend);
+            this.Text = String.Format("hjh{0:D} uzuizi{1:D}", yearst, yeaend);
             
         }
 
