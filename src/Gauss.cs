@@ -56,20 +56,23 @@ namespace PlumGen
         }
 
         /// <summary>
-        /// Finds the first whole metre downwind where the centreline concentration at y = 0 falls
-        /// to lim or below. It then refills coordsx and coordsy with a grid from 0 to that distance
-        /// plus two steps. If the limit is never reached within 1000000 m, x stays 0.
+        /// Finds the first whole metre downwind where the centreline concentration at y = 0,
+        /// having risen above lim, falls to lim or below; an elevated source gives almost nothing
+        /// at the receptor near it. It then refills coordsx and coordsy with a grid from 0 to that
+        /// distance plus two steps. If it never rises above lim, or does not fall back within
+        /// 1000000 m, x stays 0.
         /// </summary>
         public static void MaXDistEst(double Q, double h, double u, double[] dispars, double z, double lim, int step)
         {
 
-            double x = 0; double y = 0; int i; double ii; double iic;
+            double x = 0; double y = 0; int i; double ii; double iic; bool above = false;
 
             for (i = 0; i != 1000000; i++)
             {
                 ii = double.Parse(i.ToString());
                 iic = GaussConc(Q, h, u, dispars, ii, y, z);
-                if (iic <= lim)
+                above = above || iic > lim;
+                if (above && iic <= lim)
                 {
                     x = ii;
                     break;

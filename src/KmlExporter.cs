@@ -48,9 +48,9 @@ namespace PlumGen
                 textWritter.WriteStartElement("Point");
                 textWritter.WriteStartElement("coordinates");
 
-                // KML coordinates are "x, y, altitude", so the space becomes a comma and altitude
-                // 0 is appended, e.g. "30.5 50.1" becomes "30.5, 50.1, 0".
-                textWritter.WriteString(b.Replace(" ", ", ") + ", 0");
+                // KML coordinates are "x,y,altitude" with no space inside, so the space becomes a
+                // comma and altitude 0 is appended, e.g. "30.5 50.1" becomes "30.5,50.1,0".
+                textWritter.WriteString(b.Replace(" ", ",") + ",0");
 
                 textWritter.WriteEndElement();
                 textWritter.WriteEndElement();
@@ -129,7 +129,7 @@ namespace PlumGen
                     textWritter.WriteStartElement("Point");
                     textWritter.WriteStartElement("coordinates");
 
-                    textWritter.WriteString(farmWKT.Replace(" ", ", ") + ", 0");
+                    textWritter.WriteString(farmWKT.Replace(" ", ",") + ",0");
 
                     textWritter.WriteEndElement();
                     textWritter.WriteEndElement();

@@ -50,59 +50,68 @@ namespace PlumGen
             appl += "base.db3";
             string s_query = "";
             string cstring = "LINESTRING(";
-            var conn = new SQLiteConnection();
-    conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
-    conn.Open();
-    SQLiteCommand cmd = conn.CreateCommand();
+            using (var conn = new SQLiteConnection())
+            {
+                conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
+                conn.Open();
+                using (SQLiteCommand cmd = conn.CreateCommand())
+                {
     
 
-    s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", max(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x asc";
-    cmd.CommandText = s_query;
-    var sqread = cmd.ExecuteReader();
-    while (sqread.Read())
-    {
-        double w1 = double.Parse(sqread[0].ToString());
-        double w2 = double.Parse(sqread[1].ToString());
+                    s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", max(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x asc";
+                    cmd.CommandText = s_query;
+                    using (var sqread = cmd.ExecuteReader())
+                    {
+                        while (sqread.Read())
+                        {
+                            double w1 = double.Parse(sqread[0].ToString());
+                            double w2 = double.Parse(sqread[1].ToString());
 
-        var maxpont = new SharpMap.Geometries.Point(w1, w2);
+                            var maxpont = new SharpMap.Geometries.Point(w1, w2);
 
-        // Rotation happens in metres around the source, before converting back to WGS84.
-        var ttt = Rotate.Point(ss, maxpont, angle);
+                            // Rotation happens in metres around the source, before converting back to WGS84.
+                            var ttt = Rotate.Point(ss, maxpont, angle);
 
-        double[] cs = new double[] { ttt.X, ttt.Y };
-        double[] cs2 = trans2.MathTransform.Transform(cs);
+                            double[] cs = new double[] { ttt.X, ttt.Y };
+                            double[] cs2 = trans2.MathTransform.Transform(cs);
 
-        cstring = cstring + cs2[0].ToString().Replace(",", ".") + " " + cs2[1].ToString().Replace(",", ".") + ", ";
-    }
-    sqread.Close();
+                            cstring = cstring + cs2[0].ToString().Replace(",", ".") + " " + cs2[1].ToString().Replace(",", ".") + ", ";
+                        }
+                        sqread.Close();
+                    }
 
-    s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", min(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x desc";
-    cmd.CommandText = s_query;
-    var sqread2 = cmd.ExecuteReader();
-    while (sqread2.Read())
-    {
-        double w1 = double.Parse(sqread2[0].ToString());
-        double w2 = double.Parse(sqread2[1].ToString());
+                    s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", min(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x desc";
+                    cmd.CommandText = s_query;
+                    using (var sqread2 = cmd.ExecuteReader())
+                    {
+                        while (sqread2.Read())
+                        {
+                            double w1 = double.Parse(sqread2[0].ToString());
+                            double w2 = double.Parse(sqread2[1].ToString());
 
-        var maxpont = new SharpMap.Geometries.Point(w1, w2);
+                            var maxpont = new SharpMap.Geometries.Point(w1, w2);
 
-        var ttt = Rotate.Point(ss, maxpont, angle);
+                            var ttt = Rotate.Point(ss, maxpont, angle);
         
-        double[] cs = new double[] { ttt.X, ttt.Y };
-        double[] cs2 = trans2.MathTransform.Transform(cs);
+                            double[] cs = new double[] { ttt.X, ttt.Y };
+                            double[] cs2 = trans2.MathTransform.Transform(cs);
 
-        cstring += cs2[0].ToString().Replace(",", ".") + " " + cs2[1].ToString().Replace(",", ".") + ", ";
-    }
-    sqread2.Close();
+                            cstring += cs2[0].ToString().Replace(",", ".") + " " + cs2[1].ToString().Replace(",", ".") + ", ";
+                        }
+                        sqread2.Close();
+                    }
 
-    cstring = cstring + ")";
-    // Removes the trailing separator left by the last point. If no cell reaches lim, the result is
-    // an empty "LINESTRING()".
-    cstring = cstring.Replace(", )", ")");
-    s_query = "insert into geoms (typ, species, geom) values('plum', @species, '" + cstring + "')";
-    cmd.CommandText = s_query;
-    cmd.Parameters.AddWithValue("@species", species);
-    cmd.ExecuteNonQuery();
+                    cstring = cstring + ")";
+                    // Removes the trailing separator left by the last point. If no cell reaches lim, the result is
+                    // an empty "LINESTRING()", which is not stored.
+                    cstring = cstring.Replace(", )", ")");
+                    s_query = "insert into geoms (typ, species, geom) values('plum', @species, '" + cstring + "')";
+                    cmd.CommandText = s_query;
+                    cmd.Parameters.AddWithValue("@species", species);
+                    if (cstring != "LINESTRING()")
+                        cmd.ExecuteNonQuery();
+                }
+            }
         }
 
         /// <summary>
@@ -130,46 +139,55 @@ namespace PlumGen
             appl += "base.db3";
             string s_query = "";
             string cstring = "LINESTRING(";
-            var conn = new SQLiteConnection();
-            conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
-            conn.Open();
-            SQLiteCommand cmd = conn.CreateCommand();
-
-
-            s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", max(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x asc";
-            cmd.CommandText = s_query;
-            var sqread = cmd.ExecuteReader();
-            while (sqread.Read())
+            using (var conn = new SQLiteConnection())
             {
-                var cs2_start = trans2.MathTransform.Transform(new double[] { double.Parse(sqread[0].ToString()), double.Parse(sqread[1].ToString()) });
-                var maxpont = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);//координаты плюма в градусах
+                conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
+                conn.Open();
+                using (SQLiteCommand cmd = conn.CreateCommand())
+                {
 
-                var ttt = Rotate.Point(ss, maxpont, angle);//координаты плюма в градусах с учетом заданного угла
 
-                cstring = cstring + ttt[0].ToString().Replace(",", ".") + " " + ttt[1].ToString().Replace(",", ".") + ", ";
+                    s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", max(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x asc";
+                    cmd.CommandText = s_query;
+                    using (var sqread = cmd.ExecuteReader())
+                    {
+                        while (sqread.Read())
+                        {
+                            var cs2_start = trans2.MathTransform.Transform(new double[] { double.Parse(sqread[0].ToString()), double.Parse(sqread[1].ToString()) });
+                            var maxpont = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);//координаты плюма в градусах
+
+                            var ttt = Rotate.Point(ss, maxpont, angle);//координаты плюма в градусах с учетом заданного угла
+
+                            cstring = cstring + ttt[0].ToString().Replace(",", ".") + " " + ttt[1].ToString().Replace(",", ".") + ", ";
+                        }
+                        sqread.Close();
+                    }
+
+                    s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", min(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x desc";
+                    cmd.CommandText = s_query;
+                    using (var sqread2 = cmd.ExecuteReader())
+                    {
+                        while (sqread2.Read())
+                        {
+                            var cs2_start = trans2.MathTransform.Transform(new double[] { double.Parse(sqread2[0].ToString()), double.Parse(sqread2[1].ToString()) });
+                            var maxpont = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);
+
+                            var ttt = Rotate.Point(ss, maxpont, angle);
+
+                            cstring += ttt[0].ToString().Replace(",", ".") + " " + ttt[1].ToString().Replace(",", ".") + ", ";
+                        }
+                        sqread2.Close();
+                    }
+
+                    cstring = cstring + ")";
+                    cstring = cstring.Replace(", )", ")");
+                    s_query = "insert into geoms (typ, species, geom) values('plum', @species, '" + cstring + "')";
+                    cmd.CommandText = s_query;
+                    cmd.Parameters.AddWithValue("@species", species);
+                    if (cstring != "LINESTRING()")
+                        cmd.ExecuteNonQuery();
+                }
             }
-            sqread.Close();
-
-            s_query = "Select x+" + tx.ToString().Replace(",", ".") + ", min(y)+" + ty.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x desc";
-            cmd.CommandText = s_query;
-            var sqread2 = cmd.ExecuteReader();
-            while (sqread2.Read())
-            {
-                var cs2_start = trans2.MathTransform.Transform(new double[] { double.Parse(sqread2[0].ToString()), double.Parse(sqread2[1].ToString()) });
-                var maxpont = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);
-
-                var ttt = Rotate.Point(ss, maxpont, angle);
-
-                cstring += ttt[0].ToString().Replace(",", ".") + " " + ttt[1].ToString().Replace(",", ".") + ", ";
-            }
-            sqread2.Close();
-
-            cstring = cstring + ")";
-            cstring = cstring.Replace(", )", ")");
-            s_query = "insert into geoms (typ, species, geom) values('plum', @species, '" + cstring + "')";
-            cmd.CommandText = s_query;
-            cmd.Parameters.AddWithValue("@species", species);
-            cmd.ExecuteNonQuery();
         }
 
     }

@@ -11,15 +11,19 @@ namespace PlumGen
         /// </summary>
         public static void compress()
         {
-            var conn = new SQLiteConnection();
-            string conns = "Data Source=" + System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "base.db3; Version=3; New=True; Compress=True;";
-            conn.ConnectionString = conns;
-            conn.Open();
-            SQLiteCommand cmd = conn.CreateCommand();
-            string s_query = "delete from pxyc;delete from coordsx;delete from coordsy;vacuum";
-            cmd.CommandText = s_query;
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            using (var conn = new SQLiteConnection())
+            {
+                string conns = "Data Source=" + System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "base.db3; Version=3; New=True; Compress=True;";
+                conn.ConnectionString = conns;
+                conn.Open();
+                using (SQLiteCommand cmd = conn.CreateCommand())
+                {
+                    string s_query = "delete from pxyc;delete from coordsx;delete from coordsy;vacuum";
+                    cmd.CommandText = s_query;
+                    cmd.ExecuteNonQuery();
+                }
+                conn.Close();
+            }
         }
     }
 

@@ -240,56 +240,64 @@ namespace PlumGen
                 myCmd2.CommandText = sql;
 
 
-                using (SQLiteDataReader reader = myCmd2.ExecuteReader())
+                try
                 {
-                    double[] x0;
-                    double H;
-                    double u;
-                    double Q;
-                    double tij;
-                    string sigValue;
-
-                    while (reader.Read())
+                    using (SQLiteDataReader reader = myCmd2.ExecuteReader())
                     {
-                        // The stab value is passed to DispNum as an integer, so a non-integer
-                        // value in that column throws here.
-                        sigValue = reader[10].ToString();
-                        double[] sig;
-                        sig = Gauss.DispNum(int.Parse(sigValue));
-                        H = double.Parse(reader[3].ToString());
-                        u = double.Parse(reader[8].ToString());
-                        Q = double.Parse(reader[4].ToString());
-                        tij = double.Parse(reader[9].ToString());
-                        // Only the smallest threshold of the list goes to MaXDistEst, so the
-                        // distance estimate covers the widest plume that any listed threshold will
-                        // ask for.
-                        SampleStatistics xtxt = new SampleStatistics(qS);
+                        double[] x0;
+                        double H;
+                        double u;
+                        double Q;
+                        double tij;
+                        string sigValue;
 
-                        // MaXDistEst and ConCalc run once per outbreak row, before the
-                        // per-threshold plumes of that outbreak are built. Pstrer therefore works
-                        // on the values these two calls leave behind.
-                        Gauss.MaXDistEst(Q, H, u, sig, WS, xtxt.Minimum(), int.Parse(myForm.textBox13.Text.ToString()));
-                        Gauss.ConCalc(Q, H, u, sig, WS);
-
-
-                        // Columns 1 and 2 of the outbreak table give longitude and latitude in
-                        // that order. The order matches x,y in the points built elsewhere.
-                        double[] temp = { double.Parse(reader[1].ToString()),  double.Parse(reader[2].ToString()) };
-                        x0 = temp;
-
-                        // Each outbreak gets one plume per row of listView2. Column 0 is the label
-                        // stored as species, and column 1 is the concentration threshold.
-                        for (int ix = 0; ix != myForm.listView2.Items.Count; ix++)
+                        while (reader.Read())
                         {
-                            string years = myForm.listView2.Items[ix].SubItems[0].Text.ToString();
-                            double qq = double.Parse(myForm.listView2.Items[ix].SubItems[1].Text.Replace(".", ","));
-                            Plumer.Pstrer(x0, qq, tij, years);
+                            // The stab value is passed to DispNum as an integer, so a non-integer
+                            // value in that column throws here.
+                            sigValue = reader[10].ToString();
+                            double[] sig;
+                            sig = Gauss.DispNum(int.Parse(sigValue));
+                            H = double.Parse(reader[3].ToString());
+                            u = double.Parse(reader[8].ToString());
+                            Q = double.Parse(reader[4].ToString());
+                            tij = double.Parse(reader[9].ToString());
+                            // Only the smallest threshold of the list goes to MaXDistEst, so the
+                            // distance estimate covers the widest plume that any listed threshold will
+                            // ask for.
+                            SampleStatistics xtxt = new SampleStatistics(qS);
+
+                            // MaXDistEst and ConCalc run once per outbreak row, before the
+                            // per-threshold plumes of that outbreak are built. Pstrer therefore works
+                            // on the values these two calls leave behind.
+                            Gauss.MaXDistEst(Q, H, u, sig, WS, xtxt.Minimum(), int.Parse(myForm.textBox13.Text.ToString()));
+                            Gauss.ConCalc(Q, H, u, sig, WS);
+
+
+                            // Columns 1 and 2 of the outbreak table give longitude and latitude in
+                            // that order. The order matches x,y in the points built elsewhere.
+                            double[] temp = { double.Parse(reader[1].ToString()),  double.Parse(reader[2].ToString()) };
+                            x0 = temp;
+
+                            // Each outbreak gets one plume per row of listView2. Column 0 is the label
+                            // stored as species, and column 1 is the concentration threshold.
+                            for (int ix = 0; ix != myForm.listView2.Items.Count; ix++)
+                            {
+                                string years = myForm.listView2.Items[ix].SubItems[0].Text.ToString();
+                                double qq = double.Parse(myForm.listView2.Items[ix].SubItems[1].Text.Replace(".", ","));
+                                Plumer.Pstrer(x0, qq, tij, years);
+                            }
                         }
                     }
                 }
-                // myConn2 is closed after the reader is disposed, so the outbreak file is not held
-                // open while the plume layers are built.
-                myConn2.Close();
+                finally
+                {
+                    // myConn2 is closed after the reader and its command are disposed, even when a row
+                    // fails to parse, so the outbreak file is not held open while the plume layers
+                    // are built.
+                    myCmd2.Dispose();
+                    myConn2.Close();
+                }
 
                 
                 for (int ix = 0; ix != myForm.listView2.Items.Count; ix++)
@@ -518,9 +526,10 @@ namespace PlumGen
 
         private void wMSLayerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The WMS layer is added whatever way the dialog was closed.
+            // The WMS layer is added only when the dialog is closed with OK.
             frmWMS myForm = new frmWMS();
-            myForm.ShowDialog(this);
+            if (myForm.ShowDialog(this) != DialogResult.OK)
+                return;
 
             Cursor pt;
             pt = this.Cursor;
@@ -633,7 +642,7 @@ namespace PlumGen
 
         private void mapImage1_MouseUp(Point WorldPos, MouseEventArgs e)
         {
-            if (mapImage1.ActiveTool == MapImage.Tools.Query)
+            if (mapImage1.ActiveTool == MapImage.Tools.Query && mapImage1.Map.Layers.FirstOrDefault() is VectorLayer)
             {
                 // The click is converted to world coordinates from the pixel location of the
                 // event.
@@ -642,7 +651,7 @@ namespace PlumGen
                 FeatureDataSet ds = new FeatureDataSet();
 
                 // Only the layer at index 0, the first one added and the bottom-most one drawn, is
-                // queried. A layer of another type makes tempLabel null here.
+                // queried. With no layer, or a layer of another type there, the click does nothing.
                 VectorLayer tempLabel = mapImage1.Map.Layers[0] as VectorLayer;
                 tempLabel.DataSource.Open(); //need open
                 // The query box of a point has zero size, so only features touching the clicked
@@ -907,7 +916,8 @@ namespace PlumGen
 
                 }
             }
-
+            myCmd.Dispose();
+            myConn.Close();
 
 
             polys = polys + "))";
@@ -934,9 +944,11 @@ namespace PlumGen
 
         private void farmsKMLToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Layer 0 must be a VectorLayer. Feature ids are taken from 0 to count-1, so the title
-            // bar ends up showing the WKT of the last feature.
-            VectorLayer shpLayer = mapImage1.Map.Layers[0] as VectorLayer;
+            // Only a VectorLayer at index 0 is read. Feature ids are taken from 0 to count-1, so the
+            // title bar ends up showing the WKT of the last feature.
+            VectorLayer shpLayer = mapImage1.Map.Layers.FirstOrDefault() as VectorLayer;
+            if (shpLayer == null)
+                return;
             shpLayer.DataSource.Open();
             int geom = shpLayer.DataSource.GetFeatureCount();
             this.Text = geom.ToString();
@@ -971,8 +983,8 @@ namespace PlumGen
                 pt = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
 
-                // ".kml" is added to the chosen name whatever filter is picked.
-                string fname = saveFileDialog1.FileName + ".kml";
+                // ".kml" is added to the chosen name, unless it ends with it, whatever filter is picked.
+                string fname = saveFileDialog1.FileName.EndsWith(".kml", StringComparison.OrdinalIgnoreCase) ? saveFileDialog1.FileName : saveFileDialog1.FileName + ".kml";
 
                 KmlExporter.KMLwriter2(fname);
 

@@ -113,7 +113,7 @@ namespace PlumGen.Tests
             Assert.Equal("Gaussian model", (string)model.Element(kml + "name"));
             XElement[] folders = model.Elements(kml + "Folder").ToArray();
             Assert.Equal(new[] { "Farms", "Plums" }, folders.Select(f => (string)f.Element(kml + "name")));
-            Assert.Equal("18.87, 46.96, 0", (string)folders[0].Descendants(kml + "coordinates").Single());
+            Assert.Equal("18.87,46.96,0", (string)folders[0].Descendants(kml + "coordinates").Single());
             XElement[] labels = folders[1].Elements(kml + "Folder").ToArray();
             Assert.Equal(new[] { "high", "low" }, labels.Select(f => (string)f.Element(kml + "name")));
             Assert.Equal("18,46,0\n18.1,46,0\n18,46.1,0\n", (string)labels[1].Descendants(kml + "LinearRing").Single().Element(kml + "coordinates"));
@@ -133,10 +133,14 @@ namespace PlumGen.Tests
         public void GridRunsTwoStepsPastTheCutoff()
         {
             // With these coefficients the centreline concentration is 1 / (pi x^2): it falls to
-            // the limit between 100 and 101 m.
-            Gauss.MaXDistEst(1, 0, 1, new double[] { 1, 1, 1, 1 }, 0, 1 / (Math.PI * 100.5 * 100.5), 10);
-            Assert.Equal(120L, Db.Scalar("base.db3", "select max(x) from coordsx"));
-            Assert.Equal(13L, Db.Count("coordsy"));
+            // the limit between 100 and 101 m. A source 10 m up gives exp(-50 / x^2) / (pi x^2) at
+            // the ground: nearly nothing at first, then above the limit, below it again at 101 m.
+            foreach (double h in new[] { 0.0, 10 })
+            {
+                Gauss.MaXDistEst(1, h, 1, new double[] { 1, 1, 1, 1 }, 0, 1 / (Math.PI * 100.5 * 100.5), 10);
+                Assert.Equal(120L, Db.Scalar("base.db3", "select max(x) from coordsx"));
+                Assert.Equal(13L, Db.Count("coordsy"));
+            }
         }
 
         [Fact]
@@ -144,7 +148,14 @@ namespace PlumGen.Tests
         {
             Db.Scalar("base.db3", "delete from geoms; delete from pxyc; insert into pxyc values (1, 0, 0), (1, 1000, 100), (1, 1000, -100), (0.01, 2000, 0)");
             // South of the equator, in zone 21; bearing 0 turns the +x plume to the north.
+            // Handles that earlier tests left to the collector are closed first.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            int handles = Db.Handles("base.db3");
             Plumer.Pstrer(new[] { -58.4, -34.6 }, 0.5, 0, "t");
+            Assert.True(Db.Handles("base.db3") <= handles, "Pstrer left base.db3 open");
+            // No cell reaches 5: no outline is stored, as the layers and KML could not read an empty one.
+            Plumer.Pstrer(new[] { -58.4, -34.6 }, 5, 0, "none");
             double[][] outline = Vertices(Plumes().Single().Split('=')[1]);
             Assert.Equal(4, outline.Length);
             double metresPerDegree = 2 * Math.PI * 6378137 / 360;

@@ -128,6 +128,11 @@ namespace PlumGen.Tests
                 Assert.Equal(0, selections[1].DataSource.GetFeatureCount());
                 var image = (Bitmap)main.mapImage1.Image;
                 Assert.Equal(Color.Yellow.ToArgb(), image.GetPixel(image.Width / 2, image.Height / 2).ToArgb());
+
+                // Layer 0 a WMS layer: the click selects nothing.
+                main.mapImage1.Map.Layers.Insert(0, new WmsLayer("wms", "http://127.0.0.1:1/wms") { ContinueOnError = true });
+                Mouse(main, "OnMouseUp", main.mapImage1.Width / 2, main.mapImage1.Height / 2);
+                Assert.Equal(4, main.mapImage1.Map.Layers.Count);
             }
         }
 
@@ -170,6 +175,10 @@ namespace PlumGen.Tests
                 string[] offered = null;
                 using (frmMain main = Ui.Open())
                 {
+                    Ui.WhenOpen<frmWMS>(wms => wms.Close());
+                    Ui.Click(main, "wMSLayerToolStripMenuItem");
+                    Assert.Empty(main.mapImage1.Map.Layers);
+
                     Ui.WhenOpen<frmWMS>(wms =>
                     {
                         wms.comboBox1.Text = "http://127.0.0.1:" + port + "/wms";

@@ -77,5 +77,16 @@ namespace PlumGen.Tests
         }
 
         public static long Count(string table) => (long)Scalar("base.db3", "select count(*) from " + table);
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int readlink(string path, byte[] buffer, int size);
+
+        /// <summary>How many of this process's file descriptors are open on file.</summary>
+        public static int Handles(string file) => System.IO.Directory.GetFiles("/proc/self/fd").Count(fd =>
+        {
+            var target = new byte[4096];
+            int length = readlink(fd, target, target.Length);
+            return length > 0 && System.Text.Encoding.UTF8.GetString(target, 0, length) == AppDomain.CurrentDomain.BaseDirectory + file;
+        });
     }
 }
