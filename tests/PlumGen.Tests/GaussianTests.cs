@@ -147,11 +147,11 @@ namespace PlumGen.Tests
         public void PlumeIsBuiltInTheSourcesUtmZoneAndTurnedClockwiseToItsBearing()
         {
             Db.Scalar("base.db3", "delete from geoms; delete from pxyc; insert into pxyc values (1, 0, 0), (1, 1000, 100), (1, 1000, -100), (0.01, 2000, 0)");
-            // South of the equator, in zone 21; bearing 0 turns the +x plume to the north.
             // Handles that earlier tests left to the collector are closed first.
             GC.Collect();
             GC.WaitForPendingFinalizers();
             int handles = Db.Handles("base.db3");
+            // South of the equator, in zone 21; bearing 0 turns the +x plume to the north.
             Plumer.Pstrer(new[] { -58.4, -34.6 }, 0.5, 0, "t");
             Assert.True(Db.Handles("base.db3") <= handles, "Pstrer left base.db3 open");
             // No cell reaches 5: no outline is stored, as the layers and KML could not read an empty one.
