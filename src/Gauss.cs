@@ -11,28 +11,28 @@ namespace PlumGen
             // Looks up the four dispersion coefficients for class dn and returns them as {a,
             // alpha, b, beta}. If no row matches, all four stay 0; if several match, the last row
             // read wins.
-            var appl = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
-            appl += "base.db3";
+            var dbfile = System.AppDomain.CurrentDomain.BaseDirectory;
+            dbfile += "base.db3";
             string s_query = "";
             var conn = new SQLiteConnection();
-            conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
+            conn.ConnectionString = "Data Source=" + dbfile + "; Version=3; New=True; Compress=True;";
             conn.Open();
             SQLiteCommand cmd = conn.CreateCommand();
             s_query = "select a, alpha, b, beta from asc where dispersionnumber = " + dn.ToString();
-            double[] scln;
-            scln = new double[4];
+            double[] coefficients;
+            coefficients = new double[4];
             cmd.CommandText = s_query;
             var sqread = cmd.ExecuteReader();
             while (sqread.Read())
             {
-                scln[0] = double.Parse(sqread[0].ToString());
-                scln[1] = double.Parse(sqread[1].ToString());
-                scln[2] = double.Parse(sqread[2].ToString());
-                scln[3] = double.Parse(sqread[3].ToString());
+                coefficients[0] = double.Parse(sqread[0].ToString());
+                coefficients[1] = double.Parse(sqread[1].ToString());
+                coefficients[2] = double.Parse(sqread[2].ToString());
+                coefficients[3] = double.Parse(sqread[3].ToString());
             }
             sqread.Close();
             conn.Close();
-            return scln;
+            return coefficients;
         }
         
         public static double GaussConc(double Q, double h, double u, double[] dispars, double x, double y, double z)
@@ -65,25 +65,25 @@ namespace PlumGen
         public static void MaXDistEst(double Q, double h, double u, double[] dispars, double z, double lim, int step)
         {
 
-            double x = 0; double y = 0; int i; double ii; double iic; bool above = false;
+            double x = 0; double y = 0; int i; double distance; double conc; bool above = false;
 
             for (i = 0; i != 1000000; i++)
             {
-                ii = double.Parse(i.ToString());
-                iic = GaussConc(Q, h, u, dispars, ii, y, z);
-                above = above || iic > lim;
-                if (above && iic <= lim)
+                distance = i;
+                conc = GaussConc(Q, h, u, dispars, distance, y, z);
+                above = above || conc > lim;
+                if (above && conc <= lim)
                 {
-                    x = ii;
+                    x = distance;
                     break;
                 }
             }
 
-            var appl = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
-            appl += "base.db3";
+            var dbfile = System.AppDomain.CurrentDomain.BaseDirectory;
+            dbfile += "base.db3";
             string s_query = "";
             var conn = new SQLiteConnection();
-            conn.ConnectionString = "Data Source=" + appl + "; Version=3";
+            conn.ConnectionString = "Data Source=" + dbfile + "; Version=3";
             conn.Open();
             SQLiteTransaction tr = conn.BeginTransaction();
             SQLiteCommand cmd = conn.CreateCommand();
@@ -115,32 +115,32 @@ namespace PlumGen
         /// </summary>
         public static void ConCalc(double Q, double h, double u, double[] dispars, double z)
         {
-            string appl = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
-            appl += "base.db3";
+            string dbfile = System.AppDomain.CurrentDomain.BaseDirectory;
+            dbfile += "base.db3";
             string s_query = "BEGIN;";
             var conn = new SQLiteConnection();
 
-            conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
+            conn.ConnectionString = "Data Source=" + dbfile + "; Version=3; New=True; Compress=True;";
             conn.Open();
 
-            SQLiteCommand dr = conn.CreateCommand();
+            SQLiteCommand gridCmd = conn.CreateCommand();
             SQLiteCommand cmd = conn.CreateCommand();
 
             cmd.CommandText = "BEGIN;delete from pxyc;";
             cmd.ExecuteNonQuery();
 
-            dr.CommandText = "Select coordsx.x, coordsy.y From coordsx, coordsy";
+            gridCmd.CommandText = "Select coordsx.x, coordsy.y From coordsx, coordsy";
 
-            using (SQLiteDataReader sqread = dr.ExecuteReader())
+            using (SQLiteDataReader sqread = gridCmd.ExecuteReader())
             {
                 while (sqread.Read())
                 {
-                    double k1 = double.Parse(sqread[0].ToString());
-                    double k2 = double.Parse(sqread[1].ToString());
-                    double k3 = Gauss.GaussConc(Q, h, u, dispars, k1, k2, z);
+                    double x = double.Parse(sqread[0].ToString());
+                    double y = double.Parse(sqread[1].ToString());
+                    double c = Gauss.GaussConc(Q, h, u, dispars, x, y, z);
                     // The decimal comma is swapped for a point so that locales which use a comma
                     // still produce a valid SQL number.
-                    s_query = "insert into pxyc values(" + k3.ToString().Replace(',', '.') + ", " + sqread[0].ToString() + ", " + sqread[1].ToString() + ")";
+                    s_query = "insert into pxyc values(" + c.ToString().Replace(',', '.') + ", " + sqread[0].ToString() + ", " + sqread[1].ToString() + ")";
                     cmd.CommandText = s_query;
                     cmd.ExecuteNonQuery();
                 }
@@ -149,8 +149,8 @@ namespace PlumGen
             cmd.ExecuteNonQuery();
             // This step runs only after the loop's transaction is closed, so the mirror copies
             // rows that are already committed. Rows with y = 0 are duplicated.
-            dr.CommandText = "BEGIN;insert into pxyc select c, x, -y from pxyc;END;";
-            dr.ExecuteNonQuery();
+            gridCmd.CommandText = "BEGIN;insert into pxyc select c, x, -y from pxyc;END;";
+            gridCmd.ExecuteNonQuery();
             conn.Close();
 
         }
