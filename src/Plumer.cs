@@ -18,41 +18,41 @@ namespace PlumGen
             //нахождение зоны по долготе
             double[] d_bound = { -180, -174, -168, -162, -156, -150, -144, -138, -132, -126, -120, -114, -108, -102, -96, -90, -84, -78, -72, -66, -60, -54, -48, -42, -36, -30, -24, -18, -12, -6, 0, 6, 12, 18, 24, 30, 36, 42, 48, 54, 60, 66, 72, 78, 84, 90, 96, 102, 108, 114, 120, 126, 132, 138, 144, 150, 156, 162, 168, 174, 180};
             double x = sP[0], y = sP[1];
-            int res = 0;
+            int epsg = 0;
             for (int i = 1; i != d_bound.Length; i++)
             {
                 // Picks the 6° UTM zone number for longitude x, from 1 to 60. A longitude of
-                // exactly 180 matches no band and leaves res at 0.
+                // exactly 180 matches no band and leaves epsg at 0.
                 if (x < d_bound[i] && x >= d_bound[i - 1])
-                    res = i;
+                    epsg = i;
             }
 
             // 326xx are the northern-hemisphere UTM EPSG codes and 327xx the southern ones. For
             // example, lon 37, lat 55 gives zone 37, so the code is 32637.
-            if (y > 0) res=res+32600; else res=res+32700;
+            if (y > 0) epsg=epsg+32600; else epsg=epsg+32700;
 
-            SharpMap.CoordinateSystems.ICoordinateSystem wgs84 = SridReader.GetCSbyID2(4326);
-            SharpMap.CoordinateSystems.ICoordinateSystem msk = SridReader.GetCSbyID2(res);
+            SharpMap.CoordinateSystems.ICoordinateSystem wgs84 = SridReader.GetCSbyID(4326);
+            SharpMap.CoordinateSystems.ICoordinateSystem utm = SridReader.GetCSbyID(epsg);
             CoordinateTransformationFactory ctfac=new CoordinateTransformationFactory();
-            ICoordinateTransformation trans=ctfac.CreateFromCoordinateSystems(wgs84, msk);
-            ICoordinateTransformation trans2 = ctfac.CreateFromCoordinateSystems(msk, wgs84);
+            ICoordinateTransformation trans=ctfac.CreateFromCoordinateSystems(wgs84, utm);
+            ICoordinateTransformation inverted = ctfac.CreateFromCoordinateSystems(utm, wgs84);
             // The source is moved into metric UTM so that plume offsets in metres can be added to
             // it directly.
             double[] cs0 = trans.MathTransform.Transform(sP);
             double tx = cs0[0];
             double ty = cs0[1];
-            var ss = new SharpMap.Geometries.Point(tx, ty);
+            var source = new SharpMap.Geometries.Point(tx, ty);
             // The plume is built along +x. Subtracting 90 turns the given wind angle into the
             // rotation Rotate.Point expects.
             angle -= 90;
 
-            var appl = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
-            appl += "base.db3";
+            var dbfile = System.AppDomain.CurrentDomain.BaseDirectory;
+            dbfile += "base.db3";
             string s_query = "";
             string cstring = "LINESTRING(";
             using (var conn = new SQLiteConnection())
             {
-                conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
+                conn.ConnectionString = "Data Source=" + dbfile + "; Version=3; New=True; Compress=True;";
                 conn.Open();
                 using (SQLiteCommand cmd = conn.CreateCommand())
                 {
@@ -67,13 +67,13 @@ namespace PlumGen
                             double w1 = double.Parse(sqread[0].ToString());
                             double w2 = double.Parse(sqread[1].ToString());
 
-                            var maxpont = new SharpMap.Geometries.Point(w1, w2);
+                            var edgePoint = new SharpMap.Geometries.Point(w1, w2);
 
                             // Rotation happens in metres around the source, before converting back to WGS84.
-                            var ttt = Rotate.Point(ss, maxpont, angle);
+                            var rotated = Rotate.Point(source, edgePoint, angle);
 
-                            double[] cs = new double[] { ttt.X, ttt.Y };
-                            double[] cs2 = trans2.MathTransform.Transform(cs);
+                            double[] cs = new double[] { rotated.X, rotated.Y };
+                            double[] cs2 = inverted.MathTransform.Transform(cs);
 
                             cstring = cstring + cs2[0].ToString().Replace(",", ".") + " " + cs2[1].ToString().Replace(",", ".") + ", ";
                         }
@@ -89,12 +89,12 @@ namespace PlumGen
                             double w1 = double.Parse(sqread2[0].ToString());
                             double w2 = double.Parse(sqread2[1].ToString());
 
-                            var maxpont = new SharpMap.Geometries.Point(w1, w2);
+                            var edgePoint = new SharpMap.Geometries.Point(w1, w2);
 
-                            var ttt = Rotate.Point(ss, maxpont, angle);
+                            var rotated = Rotate.Point(source, edgePoint, angle);
         
-                            double[] cs = new double[] { ttt.X, ttt.Y };
-                            double[] cs2 = trans2.MathTransform.Transform(cs);
+                            double[] cs = new double[] { rotated.X, rotated.Y };
+                            double[] cs2 = inverted.MathTransform.Transform(cs);
 
                             cstring += cs2[0].ToString().Replace(",", ".") + " " + cs2[1].ToString().Replace(",", ".") + ", ";
                         }
@@ -122,26 +122,26 @@ namespace PlumGen
         {
             //определяем системы координат и трансформацию координат
             SharpMap.CoordinateSystems.ICoordinateSystem wgs84 = SridReader.GetCSbyID(4326);
-            SharpMap.CoordinateSystems.ICoordinateSystem msk = SridReader.GetCSbyID(32634);
+            SharpMap.CoordinateSystems.ICoordinateSystem utm = SridReader.GetCSbyID(32634);
             CoordinateTransformationFactory ctfac = new CoordinateTransformationFactory();
-            ICoordinateTransformation trans = ctfac.CreateFromCoordinateSystems(wgs84, msk);
-            ICoordinateTransformation trans2 = ctfac.CreateFromCoordinateSystems(msk, wgs84);
+            ICoordinateTransformation trans = ctfac.CreateFromCoordinateSystems(wgs84, utm);
+            ICoordinateTransformation inverted = ctfac.CreateFromCoordinateSystems(utm, wgs84);
             //координаты выброса в местной системе координат
             double[] cs0 = trans.MathTransform.Transform(sP);
             double tx = cs0[0];
             double ty = cs0[1];
             // The rotation centre is the original lon/lat, not the projected tx/ty, because this
             // version rotates points already in degrees.
-            var ss = new SharpMap.Geometries.Point(sP[0], sP[1]);//координаты исходного источника по широте и долготе
+            var source = new SharpMap.Geometries.Point(sP[0], sP[1]);//координаты исходного источника по широте и долготе
             angle -= 90;
 
-            var appl = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
-            appl += "base.db3";
+            var dbfile = System.AppDomain.CurrentDomain.BaseDirectory;
+            dbfile += "base.db3";
             string s_query = "";
             string cstring = "LINESTRING(";
             using (var conn = new SQLiteConnection())
             {
-                conn.ConnectionString = "Data Source=" + appl + "; Version=3; New=True; Compress=True;";
+                conn.ConnectionString = "Data Source=" + dbfile + "; Version=3; New=True; Compress=True;";
                 conn.Open();
                 using (SQLiteCommand cmd = conn.CreateCommand())
                 {
@@ -153,12 +153,12 @@ namespace PlumGen
                     {
                         while (sqread.Read())
                         {
-                            var cs2_start = trans2.MathTransform.Transform(new double[] { double.Parse(sqread[0].ToString()), double.Parse(sqread[1].ToString()) });
-                            var maxpont = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);//координаты плюма в градусах
+                            var cs2_start = inverted.MathTransform.Transform(new double[] { double.Parse(sqread[0].ToString()), double.Parse(sqread[1].ToString()) });
+                            var edgePoint = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);//координаты плюма в градусах
 
-                            var ttt = Rotate.Point(ss, maxpont, angle);//координаты плюма в градусах с учетом заданного угла
+                            var rotated = Rotate.Point(source, edgePoint, angle);//координаты плюма в градусах с учетом заданного угла
 
-                            cstring = cstring + ttt[0].ToString().Replace(",", ".") + " " + ttt[1].ToString().Replace(",", ".") + ", ";
+                            cstring = cstring + rotated[0].ToString().Replace(",", ".") + " " + rotated[1].ToString().Replace(",", ".") + ", ";
                         }
                         sqread.Close();
                     }
@@ -169,12 +169,12 @@ namespace PlumGen
                     {
                         while (sqread2.Read())
                         {
-                            var cs2_start = trans2.MathTransform.Transform(new double[] { double.Parse(sqread2[0].ToString()), double.Parse(sqread2[1].ToString()) });
-                            var maxpont = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);
+                            var cs2_start = inverted.MathTransform.Transform(new double[] { double.Parse(sqread2[0].ToString()), double.Parse(sqread2[1].ToString()) });
+                            var edgePoint = new SharpMap.Geometries.Point(cs2_start[0], cs2_start[1]);
 
-                            var ttt = Rotate.Point(ss, maxpont, angle);
+                            var rotated = Rotate.Point(source, edgePoint, angle);
 
-                            cstring += ttt[0].ToString().Replace(",", ".") + " " + ttt[1].ToString().Replace(",", ".") + ", ";
+                            cstring += rotated[0].ToString().Replace(",", ".") + " " + rotated[1].ToString().Replace(",", ".") + ", ";
                         }
                         sqread2.Close();
                     }

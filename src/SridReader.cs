@@ -18,10 +18,5 @@ namespace PlumGen
                 return new SharpMap.CoordinateSystems.CoordinateSystem(ProjectedCoordinateSystem.WGS84_UTM(id % 100, id < 32700));
             throw new ArgumentException("Unknown EPSG code: " + id);
         }
-
-        public static ICoordinateSystem GetCSbyID2(int id)
-        {
-            return GetCSbyID(id);
-        }
     }
 }

@@ -165,7 +165,7 @@ namespace PlumGen.Tests
             double metresWest = -(outline[1][0] + 58.4) * metresPerDegree * Math.Cos(34.6 * Math.PI / 180);
             Assert.InRange(metresWest, 80, 120);
 
-            var utm = new CoordinateTransformationFactory().CreateFromCoordinateSystems(SridReader.GetCSbyID(4326), SridReader.GetCSbyID2(32721));
+            var utm = new CoordinateTransformationFactory().CreateFromCoordinateSystems(SridReader.GetCSbyID(4326), SridReader.GetCSbyID(32721));
             Assert.InRange(utm.MathTransform.Transform(new[] { -58.4, -34.6 })[1], 6000000, 7000000);
         }
     }
