@@ -18,50 +18,50 @@ namespace PlumGen
         {
             char[] delimiterChars = { ',' };
 
-            String[] Adr;
-            Adr = farms.Split(delimiterChars);
+            String[] farmItems;
+            farmItems = farms.Split(delimiterChars);
 
-            System.Xml.XmlTextWriter textWritter = new System.Xml.XmlTextWriter(path, System.Text.Encoding.UTF8);
-            textWritter.Formatting = System.Xml.Formatting.Indented;
-            textWritter.Indentation = 2;
+            System.Xml.XmlTextWriter textWriter = new System.Xml.XmlTextWriter(path, System.Text.Encoding.UTF8);
+            textWriter.Formatting = System.Xml.Formatting.Indented;
+            textWriter.Indentation = 2;
 
             // Passing true writes standalone="yes" in the XML declaration.
-            textWritter.WriteStartDocument(true);
-            textWritter.WriteStartElement("kml", "http://earth.google.com/kml/2.2");
-            textWritter.WriteStartElement("Folder");
-            textWritter.WriteStartElement("name");
-            textWritter.WriteString("Farms");
-            textWritter.WriteEndElement();
+            textWriter.WriteStartDocument(true);
+            textWriter.WriteStartElement("kml", "http://earth.google.com/kml/2.2");
+            textWriter.WriteStartElement("Folder");
+            textWriter.WriteStartElement("name");
+            textWriter.WriteString("Farms");
+            textWriter.WriteEndElement();
 
                 
-            foreach(string b in Adr)
+            foreach(string farm in farmItems)
             {
-                textWritter.WriteStartElement("Placemark");
-                textWritter.WriteStartElement("name");
-                textWritter.WriteString("");
-                textWritter.WriteEndElement();
+                textWriter.WriteStartElement("Placemark");
+                textWriter.WriteStartElement("name");
+                textWriter.WriteString("");
+                textWriter.WriteEndElement();
 
-                textWritter.WriteStartElement("description");
-                textWritter.WriteString("");
-                textWritter.WriteEndElement();
+                textWriter.WriteStartElement("description");
+                textWriter.WriteString("");
+                textWriter.WriteEndElement();
 
-                textWritter.WriteStartElement("Point");
-                textWritter.WriteStartElement("coordinates");
+                textWriter.WriteStartElement("Point");
+                textWriter.WriteStartElement("coordinates");
 
                 // KML coordinates are "x,y,altitude" with no space inside, so the space becomes a
                 // comma and altitude 0 is appended, e.g. "30.5 50.1" becomes "30.5,50.1,0".
-                textWritter.WriteString(b.Replace(" ", ",") + ",0");
+                textWriter.WriteString(farm.Replace(" ", ",") + ",0");
 
-                textWritter.WriteEndElement();
-                textWritter.WriteEndElement();
+                textWriter.WriteEndElement();
+                textWriter.WriteEndElement();
 
-                textWritter.WriteEndElement();           
+                textWriter.WriteEndElement();           
             }
 
-            textWritter.WriteEndElement();   
-            textWritter.WriteEndElement();   
-            textWritter.WriteEndDocument();
-            textWritter.Close();
+            textWriter.WriteEndElement();   
+            textWriter.WriteEndElement();   
+            textWriter.WriteEndDocument();
+            textWriter.Close();
         }
 
         /// <summary>
@@ -75,8 +75,8 @@ namespace PlumGen
             SQLiteConnection conn = new SQLiteConnection();
 
             // The database is looked up next to the executable, not in the working directory.
-            String dbDir = AppDomain.CurrentDomain.BaseDirectory.ToString() + "base.db3";
-            conn.ConnectionString = ("Data Source=" + dbDir + "; Version=3; New=True; Compress=True;");
+            String dbfile = AppDomain.CurrentDomain.BaseDirectory + "base.db3";
+            conn.ConnectionString = ("Data Source=" + dbfile + "; Version=3; New=True; Compress=True;");
             conn.Open();
 
            
@@ -88,21 +88,21 @@ namespace PlumGen
             String qPlums = "";
 
 
-            System.Xml.XmlTextWriter textWritter = new System.Xml.XmlTextWriter(path, System.Text.Encoding.UTF8);
-            textWritter.Formatting = System.Xml.Formatting.Indented;
-            textWritter.Indentation = 2;
+            System.Xml.XmlTextWriter textWriter = new System.Xml.XmlTextWriter(path, System.Text.Encoding.UTF8);
+            textWriter.Formatting = System.Xml.Formatting.Indented;
+            textWriter.Indentation = 2;
 
-            textWritter.WriteStartDocument(true);
-            textWritter.WriteStartElement("kml", "http://earth.google.com/kml/2.2");
-            textWritter.WriteStartElement("Folder");
-            textWritter.WriteStartElement("name");
-            textWritter.WriteString("Gaussian model");
-            textWritter.WriteEndElement();
+            textWriter.WriteStartDocument(true);
+            textWriter.WriteStartElement("kml", "http://earth.google.com/kml/2.2");
+            textWriter.WriteStartElement("Folder");
+            textWriter.WriteStartElement("name");
+            textWriter.WriteString("Gaussian model");
+            textWriter.WriteEndElement();
 
-            textWritter.WriteStartElement("Folder");
-            textWritter.WriteStartElement("name");
-            textWritter.WriteString("Farms");
-            textWritter.WriteEndElement();
+            textWriter.WriteStartElement("Folder");
+            textWriter.WriteStartElement("name");
+            textWriter.WriteString("Farms");
+            textWriter.WriteEndElement();
 
             qFarms = @"SELECT geom FROM geoms where typ='farm'";
             cmd_farms.CommandText= qFarms;
@@ -117,35 +117,35 @@ namespace PlumGen
                     farmWKT = farmWKT.Replace("POINT(", "");
                     farmWKT = farmWKT.Replace(")", "");
 
-                    textWritter.WriteStartElement("Placemark");
-                    textWritter.WriteStartElement("name");
-                    textWritter.WriteString("");
-                    textWritter.WriteEndElement();
+                    textWriter.WriteStartElement("Placemark");
+                    textWriter.WriteStartElement("name");
+                    textWriter.WriteString("");
+                    textWriter.WriteEndElement();
 
-                    textWritter.WriteStartElement("description");
-                    textWritter.WriteString("");
-                    textWritter.WriteEndElement();
+                    textWriter.WriteStartElement("description");
+                    textWriter.WriteString("");
+                    textWriter.WriteEndElement();
 
-                    textWritter.WriteStartElement("Point");
-                    textWritter.WriteStartElement("coordinates");
+                    textWriter.WriteStartElement("Point");
+                    textWriter.WriteStartElement("coordinates");
 
-                    textWritter.WriteString(farmWKT.Replace(" ", ",") + ",0");
+                    textWriter.WriteString(farmWKT.Replace(" ", ",") + ",0");
 
-                    textWritter.WriteEndElement();
-                    textWritter.WriteEndElement();
+                    textWriter.WriteEndElement();
+                    textWriter.WriteEndElement();
 
-                    textWritter.WriteEndElement();
+                    textWriter.WriteEndElement();
                 }
             }
 
             // Closes the "Farms" folder so that "Plums" becomes its sibling inside "Gaussian
             // model".
-            textWritter.WriteEndElement();
+            textWriter.WriteEndElement();
 
-            textWritter.WriteStartElement("Folder");
-            textWritter.WriteStartElement("name");
-            textWritter.WriteString("Plums");
-            textWritter.WriteEndElement();
+            textWriter.WriteStartElement("Folder");
+            textWriter.WriteStartElement("name");
+            textWriter.WriteString("Plums");
+            textWriter.WriteEndElement();
 
             qPlums = @"select distinct species from geoms where typ='plum' order by species";
             cmd_plums.CommandText = qPlums;
@@ -155,10 +155,10 @@ namespace PlumGen
             {
                 while (reader2.Read())
                 {
-                    textWritter.WriteStartElement("Folder");
-                    textWritter.WriteStartElement("name");
-                    textWritter.WriteString(reader2[0].ToString());
-                    textWritter.WriteEndElement();
+                    textWriter.WriteStartElement("Folder");
+                    textWriter.WriteStartElement("name");
+                    textWriter.WriteString(reader2[0].ToString());
+                    textWriter.WriteEndElement();
 
                     // cmd_farms is reused here because its first reader was disposed when the
                     // farms loop ended.
@@ -172,101 +172,101 @@ namespace PlumGen
                     {
                         while (reader.Read())
                         {
-                            textWritter.WriteStartElement("Placemark");
-                            textWritter.WriteStartElement("name");
-                            textWritter.WriteString("");
-                            textWritter.WriteEndElement();
+                            textWriter.WriteStartElement("Placemark");
+                            textWriter.WriteStartElement("name");
+                            textWriter.WriteString("");
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteStartElement("Style");
+                            textWriter.WriteStartElement("Style");
 
-                            textWritter.WriteStartElement("LineStyle");
+                            textWriter.WriteStartElement("LineStyle");
 
-                            textWritter.WriteStartElement("color");
+                            textWriter.WriteStartElement("color");
                             // KML colours are hex in aabbggrr order, with alpha first.
-                            textWritter.WriteString("7e00ffff");
-                            textWritter.WriteEndElement();
+                            textWriter.WriteString("7e00ffff");
+                            textWriter.WriteEndElement();
 
 
-                            textWritter.WriteStartElement("width");
-                            textWritter.WriteString("1");
-                            textWritter.WriteEndElement();
+                            textWriter.WriteStartElement("width");
+                            textWriter.WriteString("1");
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteStartElement("PolyStyle");
-                            textWritter.WriteAttributeString("id", "khPolyStyle769");
+                            textWriter.WriteStartElement("PolyStyle");
+                            textWriter.WriteAttributeString("id", "khPolyStyle769");
 
-                            textWritter.WriteStartElement("color");
-                            textWritter.WriteString("7e0b7ced");
-                            textWritter.WriteEndElement();
+                            textWriter.WriteStartElement("color");
+                            textWriter.WriteString("7e0b7ced");
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteStartElement("Polygon");
+                            textWriter.WriteStartElement("Polygon");
 
-                            textWritter.WriteStartElement("extrude");
-                            textWritter.WriteString("0");
-                            textWritter.WriteEndElement();
+                            textWriter.WriteStartElement("extrude");
+                            textWriter.WriteString("0");
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteStartElement("tessellate");
-                            textWritter.WriteString("1");
-                            textWritter.WriteEndElement();
+                            textWriter.WriteStartElement("tessellate");
+                            textWriter.WriteString("1");
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteStartElement("altitudeMode");
-                            textWritter.WriteString("relative");
-                            textWritter.WriteEndElement();
+                            textWriter.WriteStartElement("altitudeMode");
+                            textWriter.WriteString("relative");
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteStartElement("outerBoundaryIs");
+                            textWriter.WriteStartElement("outerBoundaryIs");
 
-                            textWritter.WriteStartElement("LinearRing");
+                            textWriter.WriteStartElement("LinearRing");
 
-                            textWritter.WriteStartElement("coordinates");
+                            textWriter.WriteStartElement("coordinates");
 
-                            String l = reader[0].ToString();
+                            String coords = reader[0].ToString();
 
                             // Turns WKT "x y, x y" into KML's newline-separated "x,y,0" tuples.
                             // After spaces become commas, each point separator reads ",,", which
                             // becomes ",0\n". For example, "LINESTRING(1 2, 3 4)" becomes
                             // "1,2,,3,4" and then "1,2,0\n3,4".
-                            l = l.Replace("LINESTRING(", "");
-                            l = l.Replace(")", "");
-                            l = l.Replace(" ", ",");
-                            l = l.Replace(",,", ",0\n");
+                            coords = coords.Replace("LINESTRING(", "");
+                            coords = coords.Replace(")", "");
+                            coords = coords.Replace(" ", ",");
+                            coords = coords.Replace(",,", ",0\n");
 
                             // The last point has no following separator, so its altitude is
                             // appended here, giving "1,2,0\n3,4,0\n".
-                            l = l + ",0\n";
+                            coords = coords + ",0\n";
 
 
 
-                            textWritter.WriteString(l);
+                            textWriter.WriteString(coords);
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
-                            textWritter.WriteEndElement();
+                            textWriter.WriteEndElement();
 
 
                         }
 
                         // Closes the species folder opened for this reader2 row.
-                        textWritter.WriteEndElement();
+                        textWriter.WriteEndElement();
                     }
                 }
 
             } 
             
-            textWritter.WriteEndElement();
+            textWriter.WriteEndElement();
 
-            textWritter.WriteEndDocument();
-            textWritter.Close();
+            textWriter.WriteEndDocument();
+            textWriter.Close();
 
             conn.Close();
         }
