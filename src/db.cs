@@ -13,7 +13,7 @@ namespace PlumGen
         {
             using (var conn = new SQLiteConnection())
             {
-                string conns = "Data Source=" + System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "base.db3; Version=3; New=True; Compress=True;";
+                string conns = "Data Source=" + System.AppDomain.CurrentDomain.BaseDirectory + "base.db3; Version=3; New=True; Compress=True;";
                 conn.ConnectionString = conns;
                 conn.Open();
                 using (SQLiteCommand cmd = conn.CreateCommand())
@@ -48,13 +48,11 @@ namespace PlumGen
         public double Minimum()
         {
             double min = double.PositiveInfinity;
-            double current;
             foreach (double item in list)
             {
-                current = item;
-                if (current < min)
+                if (item < min)
                 {
-                    min = current;
+                    min = item;
                 }
             }
             return min;
