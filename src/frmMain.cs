@@ -31,13 +31,13 @@ namespace PlumGen
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
             // The database is compressed before the window closes, and the wait cursor shows while
             // this runs.
             Database.compress();
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
             this.Close();
         }
 
@@ -67,12 +67,12 @@ namespace PlumGen
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Cursor pt;
-                pt = this.Cursor;
+                Cursor oldCursor;
+                oldCursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
   
                 string filename;
-                filename = openFileDialog1.FileName.ToString();
+                filename = openFileDialog1.FileName;
 
                 VectorLayer myVectorLayer;
 
@@ -89,7 +89,7 @@ namespace PlumGen
                 mapImage1.Map.ZoomToExtents();
                 mapImage1.Refresh();
 
-                this.Cursor = pt;
+                this.Cursor = oldCursor;
 
             }
 
@@ -108,12 +108,12 @@ namespace PlumGen
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Cursor pt;
-                pt = this.Cursor;
+                Cursor oldCursor;
+                oldCursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
 
                 string filename;
-                filename = openFileDialog1.FileName.ToString();
+                filename = openFileDialog1.FileName;
 
                 VectorLayer myVectorLayer;
                 myVectorLayer = new VectorLayer(filename);
@@ -131,7 +131,7 @@ namespace PlumGen
                 mapImage1.Map.ZoomToExtents();
                 mapImage1.Refresh();
 
-                this.Cursor = pt;
+                this.Cursor = oldCursor;
 
             }
 
@@ -143,12 +143,12 @@ namespace PlumGen
         /// </summary>
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
             mapImage1.Map.ZoomToExtents();
             mapImage1.Refresh();
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
         }
 
         /// <summary>
@@ -186,17 +186,17 @@ namespace PlumGen
 
             if (myForm.closeState == 1)
             {
-                Cursor pt;
-                pt = this.Cursor;
+                Cursor oldCursor;
+                oldCursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
 
                 SQLiteConnection myConn;
                 SQLiteCommand myCmd;
                 string sql = "";
-                int Crindex = 0;
+                int columnIndex = 0;
 
                 myConn = new SQLiteConnection();
-                myConn.ConnectionString = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory.ToString() + "base.db3; Version=3; New=True; Compress=True;";
+                myConn.ConnectionString = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "base.db3; Version=3; New=True; Compress=True;";
                 myConn.Open();
                 myCmd = myConn.CreateCommand();
 
@@ -210,26 +210,26 @@ namespace PlumGen
                 myConn.Close();
 
 
-                double[] qS;
-                qS = new double[myForm.listView2.Items.Count];
+                double[] thresholds;
+                thresholds = new double[myForm.listView2.Items.Count];
 
                 for (int i = 0; i != myForm.listView2.Items.Count; i++)
                 {
                     // The threshold text is parsed after swapping dots for commas, so double.Parse
                     // only succeeds when the current culture uses a comma as its decimal
                     // separator. For example, "0.06" becomes "0,06".
-                    qS[i] = double.Parse(myForm.listView2.Items[i].SubItems[1].Text.Replace(".", ","));
+                    thresholds[i] = double.Parse(myForm.listView2.Items[i].SubItems[1].Text.Replace(".", ","));
                 }
 
-                // Wind speed is parsed with the current culture and without the comma swap used
-                // for the thresholds.
-                double WS = double.Parse(myForm.textBox12.Text.ToString());
+                // The receptor height z is parsed with the current culture and without the comma
+                // swap used for the thresholds.
+                double z = double.Parse(myForm.textBox12.Text);
 
 
                 SQLiteConnection myConn2;
 
                 myConn2 = new SQLiteConnection();
-                myConn2.ConnectionString = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory.ToString() + "outbr.db3; Version=3; New=True; Compress=True;";
+                myConn2.ConnectionString = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "outbr.db3; Version=3; New=True; Compress=True;";
                 myConn2.Open();
 
 
@@ -248,44 +248,43 @@ namespace PlumGen
                         double H;
                         double u;
                         double Q;
-                        double tij;
-                        string sigValue;
+                        double angle;
+                        string stab;
 
                         while (reader.Read())
                         {
                             // The stab value is passed to DispNum as an integer, so a non-integer
                             // value in that column throws here.
-                            sigValue = reader[10].ToString();
-                            double[] sig;
-                            sig = Gauss.DispNum(int.Parse(sigValue));
+                            stab = reader[10].ToString();
+                            double[] dispars;
+                            dispars = Gauss.DispNum(int.Parse(stab));
                             H = double.Parse(reader[3].ToString());
                             u = double.Parse(reader[8].ToString());
                             Q = double.Parse(reader[4].ToString());
-                            tij = double.Parse(reader[9].ToString());
+                            angle = double.Parse(reader[9].ToString());
                             // Only the smallest threshold of the list goes to MaXDistEst, so the
                             // distance estimate covers the widest plume that any listed threshold will
                             // ask for.
-                            SampleStatistics xtxt = new SampleStatistics(qS);
+                            SampleStatistics thresholdStats = new SampleStatistics(thresholds);
 
                             // MaXDistEst and ConCalc run once per outbreak row, before the
                             // per-threshold plumes of that outbreak are built. Pstrer therefore works
                             // on the values these two calls leave behind.
-                            Gauss.MaXDistEst(Q, H, u, sig, WS, xtxt.Minimum(), int.Parse(myForm.textBox13.Text.ToString()));
-                            Gauss.ConCalc(Q, H, u, sig, WS);
+                            Gauss.MaXDistEst(Q, H, u, dispars, z, thresholdStats.Minimum(), int.Parse(myForm.textBox13.Text));
+                            Gauss.ConCalc(Q, H, u, dispars, z);
 
 
                             // Columns 1 and 2 of the outbreak table give longitude and latitude in
                             // that order. The order matches x,y in the points built elsewhere.
-                            double[] temp = { double.Parse(reader[1].ToString()),  double.Parse(reader[2].ToString()) };
-                            x0 = temp;
+                            x0 = new double[] { double.Parse(reader[1].ToString()),  double.Parse(reader[2].ToString()) };
 
                             // Each outbreak gets one plume per row of listView2. Column 0 is the label
                             // stored as species, and column 1 is the concentration threshold.
                             for (int ix = 0; ix != myForm.listView2.Items.Count; ix++)
                             {
-                                string years = myForm.listView2.Items[ix].SubItems[0].Text.ToString();
-                                double qq = double.Parse(myForm.listView2.Items[ix].SubItems[1].Text.Replace(".", ","));
-                                Plumer.Pstrer(x0, qq, tij, years);
+                                string species = myForm.listView2.Items[ix].SubItems[0].Text;
+                                double threshold = double.Parse(myForm.listView2.Items[ix].SubItems[1].Text.Replace(".", ","));
+                                Plumer.Pstrer(x0, threshold, angle, species);
                             }
                         }
                     }
@@ -302,7 +301,7 @@ namespace PlumGen
                 
                 for (int ix = 0; ix != myForm.listView2.Items.Count; ix++)
                 {
-                    string years = myForm.listView2.Items[ix].SubItems[0].Text.ToString();
+                    string species = myForm.listView2.Items[ix].SubItems[0].Text;
                     // The label is passed as a parameter, so a label containing quotes cannot
                     // break the query.
                     sql = "SELECT *, geom AS sharpmap_tempgeometry FROM geoms where species=@species";
@@ -312,7 +311,7 @@ namespace PlumGen
                     using (SQLiteCommand speciesCmd = new SQLiteCommand(sql, myConn))
                     using (SQLiteDataAdapter q = new SQLiteDataAdapter(speciesCmd))
                     {
-                        speciesCmd.Parameters.AddWithValue("@species", years);
+                        speciesCmd.Parameters.AddWithValue("@species", species);
                         myConn.Open();
                         DataSet df = new DataSet();
                         q.Fill(df);
@@ -348,32 +347,32 @@ namespace PlumGen
                         }
                     }
 
-                    VectorLayer vvls = new VectorLayer(years);
-                    vvls.Style.Fill = Brushes.WhiteSmoke;
-                    vvls.Style.Outline = new Pen(Color.Black, 1);
-                    vvls.Style.EnableOutline = true;
+                    VectorLayer plumeLayer = new VectorLayer(species);
+                    plumeLayer.Style.Fill = Brushes.WhiteSmoke;
+                    plumeLayer.Style.Outline = new Pen(Color.Black, 1);
+                    plumeLayer.Style.EnableOutline = true;
 
                     // ds.Tables[0] exists only when Fill returned a table. Otherwise this line
                     // throws, because nothing was added to ds.
-                    vvls.DataSource = new GeometryFeatureProvider(ds.Tables[0]);
+                    plumeLayer.DataSource = new GeometryFeatureProvider(ds.Tables[0]);
 
-                    mapImage1.Map.Layers.Add(vvls);
+                    mapImage1.Map.Layers.Add(plumeLayer);
 
                 }
 
 
-                double[] qsbe;
-                qsbe = new double[myForm.listView1.Items.Count];
-                double[] qsbe2;
-                qsbe2 = new double[myForm.listView1.Items.Count];
+                double[] farmX;
+                farmX = new double[myForm.listView1.Items.Count];
+                double[] farmY;
+                farmY = new double[myForm.listView1.Items.Count];
 
-                // Crindex is left at its previous value when no column header equals the combo box
+                // columnIndex is left at its previous value when no column header equals the combo box
                 // text. For the first search that value is 0.
                 for (int j = 0; j != myForm.listView1.Columns.Count; j++)
                 {
                     if (myForm.listView1.Columns[j].Text == myForm.comboBox3.Text)
                     {
-                        Crindex = j;
+                        columnIndex = j;
                     }
                 }
                 for (int ipg = 0; ipg != myForm.listView1.Items.Count; ipg++)
@@ -381,19 +380,19 @@ namespace PlumGen
                     // The x values of the farms come from the column chosen in comboBox3, and the
                     // y values from comboBox4. Both are parsed with the comma-decimal rule used
                     // above.
-                    qsbe[ipg] = double.Parse(myForm.listView1.Items[ipg].SubItems[Crindex].Text.Replace(".", ","));
+                    farmX[ipg] = double.Parse(myForm.listView1.Items[ipg].SubItems[columnIndex].Text.Replace(".", ","));
                 }
 
                 for (int j = 0; j != myForm.listView1.Columns.Count; j++)
                 {
                     if (myForm.listView1.Columns[j].Text == myForm.comboBox4.Text)
                     {
-                        Crindex = j;
+                        columnIndex = j;
                     }
                 }
                 for (int ipg = 0; ipg != myForm.listView1.Items.Count; ipg++)  
                 {
-                    qsbe2[ipg] = double.Parse(myForm.listView1.Items[ipg].SubItems[Crindex].Text.Replace(".", ","));
+                    farmY[ipg] = double.Parse(myForm.listView1.Items[ipg].SubItems[columnIndex].Text.Replace(".", ","));
                 }
 
 
@@ -405,14 +404,14 @@ namespace PlumGen
                 myCmd.CommandText = sql;
                 myCmd.ExecuteNonQuery();
 
-                // Both arrays have one entry per listView1 row, so qsbe2.Length also bounds qsbe.
-                for (int ipx = 0; ipx != qsbe2.Length; ipx++)
+                // Both arrays have one entry per listView1 row, so farmY.Length also bounds farmX.
+                for (int ipx = 0; ipx != farmY.Length; ipx++)
                 {
                     // Commas are turned back into dots because WKT needs a dot as its decimal
                     // point. For example, 19,98 and 45,97 become POINT(19.98 45.97).
-                    String tempPoint = "POINT(" + qsbe[ipx].ToString().Replace(",", ".") + " " + qsbe2[ipx].ToString().Replace(",", ".") + ")";
+                    String farmPoint = "POINT(" + farmX[ipx].ToString().Replace(",", ".") + " " + farmY[ipx].ToString().Replace(",", ".") + ")";
 
-                    sql = "insert into geoms (typ, geom) values('farm', '" + tempPoint + "');";
+                    sql = "insert into geoms (typ, geom) values('farm', '" + farmPoint + "');";
                     myCmd.CommandText = sql;
                     myCmd.ExecuteNonQuery();
                 }
@@ -458,26 +457,26 @@ namespace PlumGen
                     }
                 }
 
-                VectorLayer vls = new VectorLayer("Farms");
+                VectorLayer farmLayer = new VectorLayer("Farms");
 
-                vls.DataSource = new GeometryFeatureProvider(fds.Tables[0]);
+                farmLayer.DataSource = new GeometryFeatureProvider(fds.Tables[0]);
 
-                mapImage1.Map.Layers.Add(vls);
+                mapImage1.Map.Layers.Add(farmLayer);
 
                 // Zooming happens once, after every plume layer and the farm layer are added, so
                 // the view covers all of them.
                 mapImage1.Map.ZoomToExtents();
                 mapImage1.Refresh();
 
-                this.Cursor = pt;
+                this.Cursor = oldCursor;
             }
         }
 
         private void rajzolToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
 
@@ -500,7 +499,7 @@ namespace PlumGen
             mapImage1.Map.ZoomToExtents();
             mapImage1.Refresh();
 
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
 
         }
 
@@ -513,7 +512,7 @@ namespace PlumGen
             // top-drawn map layer, and item k is the map layer at index Count-1-k.
             for (int i = mapImage1.Map.Layers.Count; i != 0; i--)
             {
-                myForm.checkedListBox1.Items.Add(mapImage1.Map.Layers[i-1].LayerName.ToString());
+                myForm.checkedListBox1.Items.Add(mapImage1.Map.Layers[i-1].LayerName);
                 myForm.checkedListBox1.SetItemChecked(index, true);
                 index++;
             }
@@ -531,17 +530,17 @@ namespace PlumGen
             if (myForm.ShowDialog(this) != DialogResult.OK)
                 return;
 
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
-            string serv = myForm.comboBox1.Text.ToString();
+            string server = myForm.comboBox1.Text;
 
             // The layer is created with an empty name. The name is set only when at least one
             // layer is checked.
-            WmsLayer myWmsLayer = new WmsLayer("", serv);
+            WmsLayer myWmsLayer = new WmsLayer("", server);
 
-            myWmsLayer.SpatialReferenceSystem = "EPSG:" + myForm.textBox1.Text.ToString();
+            myWmsLayer.SpatialReferenceSystem = "EPSG:" + myForm.textBox1.Text;
 
             // Every checked name is requested from the server. LayerName ends up as the last
             // checked name.
@@ -554,7 +553,7 @@ namespace PlumGen
                 }
             }
 
-            myWmsLayer.SetImageFormat(myForm.comboBox2.Text.ToString());
+            myWmsLayer.SetImageFormat(myForm.comboBox2.Text);
             // ContinueOnError keeps the map drawing when the WMS request fails. TimeOut is in
             // milliseconds, so 5000 gives the server 5 seconds.
             myWmsLayer.ContinueOnError = true;
@@ -566,26 +565,26 @@ namespace PlumGen
             mapImage1.Map.ZoomToBox(new SharpMap.Geometries.BoundingBox(19, 40, 23, 50));
             mapImage1.Refresh();
 
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
 
         }
 
         private void rasterLayerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
             // The name and the path are fixed, so this loads only that one GeoTIFF.
             string name = "7522-56";
             string path = @"C:\maps\TOPO100\t026.tif";
 
-            GdalRasterLayer m80Layer = new GdalRasterLayer(name, path);
+            GdalRasterLayer rasterLayer = new GdalRasterLayer(name, path);
 
-            mapImage1.Map.Layers.Add(m80Layer);
+            mapImage1.Map.Layers.Add(rasterLayer);
             mapImage1.Refresh();
 
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
 
         }
 
@@ -610,7 +609,7 @@ namespace PlumGen
 
             double x = 16.3326;
             double y = 47.0634;
-            int i = 0;
+            int epsg = 0;
             
             // This finds the 6-degree band that holds x. For x = 16.3326 the band is 12 to 18,
             // reached at j = 33, so the result is 32633 in the northern hemisphere.
@@ -618,20 +617,20 @@ namespace PlumGen
             {
                 if (x < utmBase[j] && x >= utmBase[j - 1])
                 {
-                    i = j;
+                    epsg = j;
                 }
             }
             // Codes 326xx are used for a positive y and codes 327xx otherwise, so a y of exactly 0
             // falls in the 327xx range.
             if (y > 0)
             {
-                i = i + 32600;
+                epsg = epsg + 32600;
             }
             else 
             {
-                i = i + 32700;
+                epsg = epsg + 32700;
             }
-            this.Text = i.ToString();
+            this.Text = epsg.ToString();
         }
 
         private void toolStripButton6_Click(object sender, EventArgs e)
@@ -652,12 +651,12 @@ namespace PlumGen
 
                 // Only the layer at index 0, the first one added and the bottom-most one drawn, is
                 // queried. With no layer, or a layer of another type there, the click does nothing.
-                VectorLayer tempLabel = mapImage1.Map.Layers[0] as VectorLayer;
-                tempLabel.DataSource.Open(); //need open
+                VectorLayer queryLayer = mapImage1.Map.Layers[0] as VectorLayer;
+                queryLayer.DataSource.Open(); //need open
                 // The query box of a point has zero size, so only features touching the clicked
                 // point are returned.
-                tempLabel.DataSource.ExecuteIntersectionQuery(ptClick.GetBoundingBox(), ds);
-                tempLabel.DataSource.Close(); //and close it
+                queryLayer.DataSource.ExecuteIntersectionQuery(ptClick.GetBoundingBox(), ds);
+                queryLayer.DataSource.Close(); //and close it
                 
                 if (ds.Tables.Count > 0)
                 {
@@ -695,29 +694,29 @@ namespace PlumGen
             double xc = pj[0];
             double yc = pj[1];
 
-            Point pcx = new Point(xc, yc);
-            // This is a point 1000 m east of the centre, which Rotate.Point turns about pcx by
-            // angesz degrees.
-            Point sun = new Point(xc + 1000, yc);
+            Point source = new Point(xc, yc);
+            // This is a point 1000 m east of the centre, which Rotate.Point turns about source by
+            // angle degrees.
+            Point east = new Point(xc + 1000, yc);
 
-            double angesz = 45.0;
-            Point sunr = Rotate.Point(pcx, sun, angesz);
+            double angle = 45.0;
+            Point rotated = Rotate.Point(source, east, angle);
 
             // The three points are written as text in the form of an R points() call, x values
             // first and y values second. ToString follows the current culture, so decimal
             // separators may be commas.
-            string sunrs = "points(c(" + pcx.X.ToString() + ", " + sun.X.ToString() + ", " + sunr.X.ToString() + "), c(" + pcx.Y.ToString() + ", " + sun.Y.ToString() + ", " + sunr.Y.ToString() + "))";
+            string points = "points(c(" + source.X.ToString() + ", " + east.X.ToString() + ", " + rotated.X.ToString() + "), c(" + source.Y.ToString() + ", " + east.Y.ToString() + ", " + rotated.Y.ToString() + "))";
 
             frmHelp myForm = new frmHelp();
-            myForm.richTextBox1.AppendText(sunrs);
+            myForm.richTextBox1.AppendText(points);
             myForm.ShowDialog();
 
         }
 
         private void generateShapeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
 
@@ -744,24 +743,24 @@ namespace PlumGen
             mapImage1.Map.ZoomToExtents();
             mapImage1.Refresh();
 
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
         }
 
         private void gaussToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            double[] gasig;
+            double[] dispars;
             // The same DispNum(2) input is used by the three test handlers below, so their results
             // can be compared.
-            gasig = Gauss.DispNum(2);
-            double tipe = 1252;
-            double hm = 0;
-            double vs = 2;
-            double dD = 2;
-            double Q = 5;
-            double x = 46077.22;
+            dispars = Gauss.DispNum(2);
+            double x = 1252;
+            double y = 0;
+            double z = 2;
+            double h = 2;
+            double u = 5;
+            double Q = 46077.22;
 
             double c;
-            c = Gauss.GaussConc(x, dD, Q, gasig, tipe, hm, vs);
+            c = Gauss.GaussConc(Q, h, u, dispars, x, y, z);
             this.Text = c.ToString();            
 
         }
@@ -769,17 +768,17 @@ namespace PlumGen
         private void coordsdbToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            double[] gasig;
-            gasig = Gauss.DispNum(2);
-            double tipe = 2;
-            double vs = 2;
-            double Q = 5;
-            double x = 46077.22;
-            double WS = 0.06;
+            double[] dispars;
+            dispars = Gauss.DispNum(2);
+            double z = 2;
+            double h = 2;
+            double u = 5;
+            double Q = 46077.22;
+            double lim = 0.06;
 
-            int steps = 10;
+            int step = 10;
 
-            Gauss.MaXDistEst(x, vs, Q, gasig, tipe, WS, steps);
+            Gauss.MaXDistEst(Q, h, u, dispars, z, lim, step);
 
 
             frmHelp myForm = new frmHelp();
@@ -789,20 +788,20 @@ namespace PlumGen
 
         private void conCalcToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
 
-            double[] gasig;
-            gasig = Gauss.DispNum(2);
-            double tipe = 2;
-            double vs = 2;
-            double Q = 5;
-            double x = 46077.22;
+            double[] dispars;
+            dispars = Gauss.DispNum(2);
+            double z = 2;
+            double h = 2;
+            double u = 5;
+            double Q = 46077.22;
 
-            Gauss.ConCalc(x, vs, Q, gasig, tipe);
-            this.Cursor = pt;
+            Gauss.ConCalc(Q, h, u, dispars, z);
+            this.Cursor = oldCursor;
 
             frmHelp myForm = new frmHelp();
             myForm.Show();
@@ -813,8 +812,8 @@ namespace PlumGen
         private void plum01ToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
 
@@ -840,15 +839,15 @@ namespace PlumGen
             double yc;
             yc = pj[1];
 
-            Point pcx;
-            pcx = new Point(xc, yc);
+            Point source;
+            source = new Point(xc, yc);
 
-            double WS;
-            WS = 0.06;
+            double lim;
+            lim = 0.06;
 
-            double angesz = 90;
+            double angle = 90;
 
-            string dbfile = AppDomain.CurrentDomain.BaseDirectory.ToString() + "base.db3";
+            string dbfile = AppDomain.CurrentDomain.BaseDirectory + "base.db3";
             
             string sql = "";
             string polys;
@@ -861,10 +860,10 @@ namespace PlumGen
             myConn.Open();
             myCmd = myConn.CreateCommand();
 
-            // For each x, this takes the largest y whose concentration is at least WS. pxyc holds
+            // For each x, this takes the largest y whose concentration is at least lim. pxyc holds
             // offsets from the source, so adding xc and yc moves them to the UTM position of the
             // source.
-            sql = "Select x+" + xc.ToString().Replace(",", ".") + ", max(y)+" + yc.ToString().Replace(",", ".") + " From pxyc where c>=" + WS.ToString().Replace(",", ".") + " Group By x order by x asc";
+            sql = "Select x+" + xc.ToString().Replace(",", ".") + ", max(y)+" + yc.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x asc";
             myCmd.CommandText = sql;
 
             // The upper edge is traced with x ascending. The second query then traces the lower
@@ -878,12 +877,12 @@ namespace PlumGen
                     double coory = double.Parse(reader[1].ToString());
 
                     Point ptPoint = new Point(coorx, coory);
-                    // Each vertex is turned about the source by angesz degrees and then mapped
+                    // Each vertex is turned about the source by angle degrees and then mapped
                     // back to WGS84 by the inverse transform, so the polygon is stored in
                     // longitude and latitude.
-                    Point sunrPoint = Rotate.Point(pcx, ptPoint, angesz);
+                    Point rotated = Rotate.Point(source, ptPoint, angle);
 
-                    double[] temp = { sunrPoint.X, sunrPoint.Y };
+                    double[] temp = { rotated.X, rotated.Y };
 
                     double[] temp2;
                     temp2 = inverted.MathTransform.Transform(temp);
@@ -895,7 +894,7 @@ namespace PlumGen
                 }
             }
 
-            sql = "Select x+" + xc.ToString().Replace(",", ".") + ", min(y)+" + yc.ToString().Replace(",", ".") + " From pxyc where c>=" + WS.ToString().Replace(",", ".") + " Group By x order by x desc";
+            sql = "Select x+" + xc.ToString().Replace(",", ".") + ", min(y)+" + yc.ToString().Replace(",", ".") + " From pxyc where c>=" + lim.ToString().Replace(",", ".") + " Group By x order by x desc";
             myCmd.CommandText = sql;
             using (SQLiteDataReader reader = myCmd.ExecuteReader())
             {
@@ -905,9 +904,9 @@ namespace PlumGen
                     double coory = double.Parse(reader[1].ToString());
 
                     Point ptPoint = new Point(coorx, coory);
-                    Point sunrPoint = Rotate.Point(pcx, ptPoint, angesz);
+                    Point rotated = Rotate.Point(source, ptPoint, angle);
 
-                    double[] temp = {sunrPoint.X, sunrPoint.Y};
+                    double[] temp = {rotated.X, rotated.Y};
                     
                     double[] temp2;
                     temp2 = inverted.MathTransform.Transform(temp);
@@ -938,7 +937,7 @@ namespace PlumGen
             mapImage1.Map.ZoomToExtents();
             mapImage1.Refresh();
 
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
 
         }
 
@@ -950,14 +949,14 @@ namespace PlumGen
             if (shpLayer == null)
                 return;
             shpLayer.DataSource.Open();
-            int geom = shpLayer.DataSource.GetFeatureCount();
-            this.Text = geom.ToString();
+            int count = shpLayer.DataSource.GetFeatureCount();
+            this.Text = count.ToString();
 
-            FeatureDataRow shp;
-            for (uint i = 0; i < geom; i++)
+            FeatureDataRow feature;
+            for (uint i = 0; i < count; i++)
             {
-                shp = shpLayer.DataSource.GetFeature(i);
-                this.Text = shp.Geometry.AsText();
+                feature = shpLayer.DataSource.GetFeature(i);
+                this.Text = feature.Geometry.AsText();
             }
 
             shpLayer.DataSource.Close();
@@ -979,8 +978,8 @@ namespace PlumGen
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
 
-                Cursor pt;
-                pt = this.Cursor;
+                Cursor oldCursor;
+                oldCursor = this.Cursor;
                 this.Cursor = Cursors.WaitCursor;
 
                 // ".kml" is added to the chosen name, unless it ends with it, whatever filter is picked.
@@ -988,7 +987,7 @@ namespace PlumGen
 
                 KmlExporter.KMLwriter2(fname);
 
-                this.Cursor = pt;
+                this.Cursor = oldCursor;
             }
 
 
@@ -998,13 +997,13 @@ namespace PlumGen
         private void plum02ToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
             // plum02 uses fixed inputs. There is one source point, threshold 0.06, ten directions
             // 10 degrees apart, and the label "swine".
-            string conStr = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory.ToString() + "base.db3; Version=3; New=True; Compress=True;";
+            string conStr = "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "base.db3; Version=3; New=True; Compress=True;";
 
             SQLiteConnection myConn = new SQLiteConnection(conStr);
 
@@ -1021,24 +1020,24 @@ namespace PlumGen
 
             myConn.Close();
 
-            double[] mv;
-            mv = new double[] {16.3326, 47.0634};
+            double[] source;
+            source = new double[] {16.3326, 47.0634};
 
-            string ayear = "swine";
-            double Ws = 0.06;
+            string species = "swine";
+            double lim = 0.06;
 
-            double[] last;
-            last = new double[] { 0,10,20,30,40,50,60,70,80,90 };
+            double[] angles;
+            angles = new double[] { 0,10,20,30,40,50,60,70,80,90 };
 
             // Ten plumes are written under the same label, so the query below loads all of them
             // into a single layer.
-            for (int i = 0; i != last.Length; i++)
+            for (int i = 0; i != angles.Length; i++)
             {
-                Plumer.Pstrer(mv, Ws, last[i], ayear);
+                Plumer.Pstrer(source, lim, angles[i], species);
             }
-            // The label is put straight into the SQL text. This works only while ayear holds no
+            // The label is put straight into the SQL text. This works only while species holds no
             // quote character.
-            sql = "SELECT *, geom AS sharpmap_tempgeometry FROM geoms where species='" + ayear + "'";
+            sql = "SELECT *, geom AS sharpmap_tempgeometry FROM geoms where species='" + species + "'";
             FeatureDataSet ds = new FeatureDataSet();
             using (SQLiteDataAdapter q = new SQLiteDataAdapter(sql, myConn))
             {
@@ -1073,19 +1072,19 @@ namespace PlumGen
                 }
             }
 
-            VectorLayer vvls = new VectorLayer(ayear);
-            vvls.Style.Fill = Brushes.WhiteSmoke;
-            vvls.Style.Outline = new Pen(Color.Black, 1);
-            vvls.Style.EnableOutline = true;
+            VectorLayer plumeLayer = new VectorLayer(species);
+            plumeLayer.Style.Fill = Brushes.WhiteSmoke;
+            plumeLayer.Style.Outline = new Pen(Color.Black, 1);
+            plumeLayer.Style.EnableOutline = true;
 
-            vvls.DataSource = new GeometryFeatureProvider(ds.Tables[0]);
+            plumeLayer.DataSource = new GeometryFeatureProvider(ds.Tables[0]);
 
-            mapImage1.Map.Layers.Add(vvls);
+            mapImage1.Map.Layers.Add(plumeLayer);
 
             mapImage1.Map.ZoomToExtents();
             mapImage1.Refresh();
 
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
 
         }
 
@@ -1104,12 +1103,12 @@ namespace PlumGen
 
         private void compressToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Cursor pt;
-            pt = this.Cursor;
+            Cursor oldCursor;
+            oldCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
             Database.compress();
-            this.Cursor = pt;
+            this.Cursor = oldCursor;
 
         }
 
@@ -1119,15 +1118,15 @@ namespace PlumGen
         }
 
         /// <summary>
-        /// The page demos\&lt;swf&gt;.htm under the program folder is opened with the default
+        /// The page demos\&lt;page&gt;.htm under the program folder is opened with the default
         /// handler for .htm files.
         /// </summary>
-        private void demo(string swf)
+        private void demo(string page)
         {
             System.Diagnostics.Process showDemo = new System.Diagnostics.Process();
 
-            showDemo.StartInfo.FileName =AppDomain.CurrentDomain.BaseDirectory.ToString()
-                +"demos\\"+swf+".htm";
+            showDemo.StartInfo.FileName =AppDomain.CurrentDomain.BaseDirectory
+                +"demos\\"+page+".htm";
 
             showDemo.Start();
 
